@@ -27,9 +27,7 @@ namespace PluginGoogleChromeBrowser
         #region Public Methods
         public UserControl UI
         {
-            // The getter always returns null, so the host gets no control even after one is
-            // assigned.
-            get { return null; }
+            get { return _userInterface; }
             set { _userInterface = value; }
         }
 
